@@ -1,0 +1,63 @@
+using UnityEngine;
+
+public class NativeAlertExample : MonoBehaviour
+{
+	private string log = string.Empty;
+	public static string test = string.Empty;
+	
+	void OnEnable()
+	{
+		// Purchases start only while an enabled instance is subscribed here. On their own, the
+		// static Show methods do nothing on Yes.
+		NativeAlertListener.onFinish += OnAlertFinish;
+		NativeAlertListener.onCancel += OnAlertCancel;
+	}
+
+	void OnDisable()
+	{
+		NativeAlertListener.onFinish -= OnAlertFinish;
+		NativeAlertListener.onCancel -= OnAlertCancel;
+	}
+	
+	void OnAlertFinish( string clickedBtn )
+	{
+		// Only a Yes click buys. The product follows test, so the last alert shown decides it even
+		// if an earlier alert is the one answered.
+		if (clickedBtn == "Yes" && test == "noads") {
+			GoogleIAB.purchaseProduct ("com.daldalor.beachicecreamdelivery.noads", "payload that gets stored and returned");
+		}
+		if (clickedBtn == "Yes" && test == "guns") {
+			GoogleIAB.purchaseProduct ("com.daldalor.beachicecreamdelivery.unlockallvehicles", "payload that gets stored and returned");
+		}
+		if (clickedBtn == "Yes" && test == "level") {
+			GoogleIAB.purchaseProduct ("com.daldalor.beachicecreamdelivery.unlockalllevels", "payload that gets stored and returned");
+		}
+	}
+	
+	void OnAlertCancel()
+	{
+		log += "\n Cancelled";
+	}
+
+
+	
+	
+	public static int gunsshowtimes,levelshowtimes,noadsshowtimes;
+	
+	public static void noadsShowAlert()
+	{
+		test = "noads";
+		NativeAlert.AndroidNativeAlert.ShowAlert("", "Do you want to remove ads?", "Yes", "No");
+	}
+	
+	public static void ShowAlert()
+	{
+		test = "guns";
+		NativeAlert.AndroidNativeAlert.ShowAlert("", "Do you want to unlock all vehicles?", "Yes", "No");
+	}
+	public static void ShowAlert1()
+	{
+		test = "level";
+		NativeAlert.AndroidNativeAlert.ShowAlert("", "Do you want to unlock all levels?", "Yes", "No");
+	}
+}
