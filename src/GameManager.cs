@@ -575,9 +575,9 @@ public GUITexture StartBtn;
 			Invoke("LevelComplet", 2);
 		
 		// A new level is unlocked only when the level just finished is at or above the current
-		// unlock count. Replaying an earlier level adds nothing. For example, finishing level 3
-		// with 3 unlocked raises the count to 4.
-		if(CurrentLevel >= PlayerPrefs.GetInt("TotalUnlockedlevels")){
+		// unlock count, and there is a next level (fifteen in all). Replaying an earlier level
+		// adds nothing. For example, finishing level 3 with 3 unlocked raises the count to 4.
+		if(CurrentLevel >= PlayerPrefs.GetInt("TotalUnlockedlevels") && PlayerPrefs.GetInt("TotalUnlockedlevels") < 15){
 			PlayerPrefs.SetInt("TotalUnlockedlevels", PlayerPrefs.GetInt("TotalUnlockedlevels") + 1);
 		}
 

@@ -39,6 +39,7 @@ public class JStore : MonoBehaviour {
 		var skus = new string[] {"com.daldalor.beachicecreamdelivery.noads", "com.daldalor.beachicecreamdelivery.5kcash", "com.daldalor.beachicecreamdelivery.10kcash",
 			"com.daldalor.beachicecreamdelivery.20kcash",
 			"com.daldalor.beachicecreamdelivery.unlockalllevels","com.daldalor.beachicecreamdelivery.unlockallvehicles"};
+		GoogleIAB.queryInventory (skus);
 
 	}
 
@@ -105,6 +106,7 @@ public class JStore : MonoBehaviour {
 		var skus = new string[] {"com.daldalor.beachicecreamdelivery.noads", "com.daldalor.beachicecreamdelivery.5kcash", "com.daldalor.beachicecreamdelivery.10kcash",
 			"com.daldalor.beachicecreamdelivery.20kcash",
 			"com.daldalor.beachicecreamdelivery.unlockalllevels","com.daldalor.beachicecreamdelivery.unlockallvehicles"};
+		GoogleIAB.queryInventory (skus);
 	}
 
 	void queryInventoryFailedEvent( string error )
