@@ -8,6 +8,8 @@ using Xunit;
 /// </summary>
 public abstract class GameTest
 {
+	protected const string Product = "Billing purchaseProduct com.daldalor.beachicecreamdelivery.";
+
 	protected GameTest()
 	{
 		Host.Start();

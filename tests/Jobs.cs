@@ -6,8 +6,6 @@ using Xunit;
 /// </summary>
 public class Jobs : GameTest
 {
-	private const string Product = "Billing purchaseProduct com.daldalor.beachicecreamdelivery.";
-
 	[Fact]
 	public void MenuNavigation()
 	{

@@ -77,10 +77,10 @@ public class Rules : GameTest
 			Engine.Press(new Vector2(rect.x + 1f, rect.y + 1f));
 			Engine.Frame(Host.Step);
 		}
-		Assert.Equal(1, Logged("purchaseProduct com.daldalor.beachicecreamdelivery.5kcash"));
-		Assert.Equal(0, Logged("purchaseProduct com.daldalor.beachicecreamdelivery.10kcash"));
+		Assert.Equal(1, Logged(Product + "5kcash"));
+		Assert.Equal(0, Logged(Product + "10kcash"));
 		Host.Tap("btn3");
-		Assert.Equal(1, Logged("purchaseProduct com.daldalor.beachicecreamdelivery.10kcash"));
+		Assert.Equal(1, Logged(Product + "10kcash"));
 	}
 
 	[Fact]
@@ -89,8 +89,8 @@ public class Rules : GameTest
 		NativeAlertExample.ShowAlert();
 		NativeAlertExample.ShowAlert1();
 		Host.Alert("Yes");
-		Assert.Equal(0, Logged("purchaseProduct com.daldalor.beachicecreamdelivery.unlockallvehicles"));
-		Assert.Equal(1, Logged("purchaseProduct com.daldalor.beachicecreamdelivery.unlockalllevels"));
+		Assert.Equal(0, Logged(Product + "unlockallvehicles"));
+		Assert.Equal(1, Logged(Product + "unlockalllevels"));
 	}
 
 	[Fact]
