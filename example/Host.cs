@@ -208,7 +208,8 @@ public static class Host
 		Texture("CoolingDown", inGame, 0f, 0f).enabled = false;
 		Texts(inGame, "TaskText", "SalesText", "AlertText", "CooldLevel");
 		GameObject pause = Make("PParent", null);
-		Textures(pause, "PBG", "PHome", "PResume", "PStore", "PSettings", "PRestart", "PMgames");
+		Textures(pause, "PBG", "PHome", "PResume", "PStore", "PRestart", "PMgames");
+		Texture("PSettings", pause, 0.62f, 0.47f).pixelInset = new Rect(0f, 0f, 82f, 87f);
 		Texture("PSound", pause, 0f, 0f).gameObject.AddComponent<SoundOnOff>();
 		GameObject complete = Make("LCParent", null);
 		Textures(complete, "LCBG", "LCNext", "LCHome", "LCStore", "LCmGames", "LCAcheive", "LCLdb", "LCFb", "LCWapp", "LCFMsg", "LCTwtr");

@@ -417,6 +417,7 @@ public GUITexture StartBtn;
 			  // Resume sends the pause buttons back below the screen and puts the pause background
 			  // and resume button far off the bottom.
 			  if (PResume.GetScreenRect().Contains(Input.mousePosition) && PParent.activeInHierarchy) {
+				CancelInvoke("CallThePause");
 				Time.timeScale = 1;
 				 inGameHUD.SetActive(true);
 					iTween.MoveTo(PHome.gameObject,  iTween.Hash("x", 0.43f, "y", -0.4f, "time", 0.1, "easetype", iTween.EaseType.spring));
@@ -448,6 +449,7 @@ public GUITexture StartBtn;
 			}
 			
 				if (PSettings.GetScreenRect().Contains(Input.mousePosition) && PParent.activeInHierarchy) {
+				Time.timeScale = 1;
 				Application.LoadLevel("Settings");
 				
 			}
@@ -744,7 +746,9 @@ void CallThePause(){
 	}
 	
 	void ShowLFAd(){
+		if(gameConfigs.mee != null){
 		gameConfigs.mee.runActions(gameConfigs.LEVELFAIL_page);
+		}
 	}
 	
 	/// <summary>

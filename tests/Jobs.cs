@@ -219,6 +219,12 @@ public class Jobs : GameTest
 		Host.Tap("PHome");
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.Equal(1f, Time.timeScale);
+		Host.Load("Level2");
+		Host.Tap("PauseHUD");
+		Host.Wait(1f);
+		Host.Tap("PSettings");
+		Assert.Equal("Settings", Application.loadedLevelName);
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]

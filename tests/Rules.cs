@@ -109,5 +109,10 @@ public class Rules : GameTest
 		Assert.Equal(1f, Time.timeScale);
 		Host.Wait(1f);
 		Assert.True(Manager.ColdLevel < cold);
+		Host.Tap("PauseHUD");
+		Host.Wait(0.2f);
+		Host.Tap("PResume");
+		Host.Wait(1f);
+		Assert.Equal(1f, Time.timeScale);
 	}
 }

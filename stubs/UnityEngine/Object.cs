@@ -85,6 +85,11 @@ namespace UnityEngine
 			Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, time = time, rate = repeatRate });
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
+		}
+
 		/// <summary>
 		/// Calls a method of the script by name, private ones too; what it throws is logged and
 		/// the frame goes on. False when the script has no such method.
