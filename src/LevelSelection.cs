@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -87,7 +86,7 @@ public class LevelSelection : MonoBehaviour
 		}
 		// The bounds check runs after the step, so alpha can overshoot 0.008 or dip below 0 by one
 		// frame's step before reversing.
-		if ((double)this.alpha > 0.008)
+		if (this.alpha > 0.008)
 		{
 			this.increment = false;
 		}
@@ -107,7 +106,7 @@ public class LevelSelection : MonoBehaviour
 				{
 					// Slot index i maps to scene "Level(i+1)", e.g. index 2 loads "Level3", the
 					// level Loading may show a promo for.
-					Loading.LevelToGo = "Level" + (i + 1).ToString();
+					Loading.LevelToGo = "Level" + (i + 1);
 					Application.LoadLevel("Loading");
 					LevelSelection.ClickedLevel = i + 1;
 					PlayerPrefs.SetInt("Level", LevelSelection.ClickedLevel);
@@ -491,6 +490,6 @@ public class LevelSelection : MonoBehaviour
 	/// </summary>
 	private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
 	{
-		guitextureName.pixelInset = new Rect(0f, 0f, (float)Screen.width * (textureWidth / this.buildTexPageWidth), (float)Screen.height * (textureHeight / this.buildTexPageHeight));
+		guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / this.buildTexPageWidth), Screen.height * (textureHeight / this.buildTexPageHeight));
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -127,11 +126,11 @@ public class Loading : MonoBehaviour
 		{
 			this.alpha += 0.5f * Time.deltaTime;
 		}
-		if ((double)this.alpha > 0.8)
+		if (this.alpha > 0.8)
 		{
 			this.increment = false;
 		}
-		if ((double)this.alpha < 0.2)
+		if (this.alpha < 0.2)
 		{
 			this.increment = true;
 		}
@@ -139,7 +138,7 @@ public class Loading : MonoBehaviour
 
 	private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
 	{
-		guitextureName.pixelInset = new Rect(0f, 0f, (float)Screen.width * (textureWidth / this.buildTexPageWidth), (float)Screen.height * (textureHeight / this.buildTexPageHeight));
+		guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / this.buildTexPageWidth), Screen.height * (textureHeight / this.buildTexPageHeight));
 	}
 
 	/// <summary>

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -79,7 +78,7 @@ public class MainMenu : MonoBehaviour
 		{
 			this.alpha += 0.008f * Time.deltaTime;
 		}
-		if ((double)this.alpha > 0.008)
+		if (this.alpha > 0.008)
 		{
 			this.increment = false;
 		}
@@ -247,6 +246,6 @@ public class MainMenu : MonoBehaviour
 
 	private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
 	{
-		guitextureName.pixelInset = new Rect(0f, 0f, (float)Screen.width * (textureWidth / this.buildTexPageWidth), (float)Screen.height * (textureHeight / this.buildTexPageHeight));
+		guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / this.buildTexPageWidth), Screen.height * (textureHeight / this.buildTexPageHeight));
 	}
 }

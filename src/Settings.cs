@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -53,7 +52,7 @@ public class Settings : MonoBehaviour
 			{
 				this.alpha += 0.005f * Time.deltaTime;
 			}
-			if ((double)this.alpha > 0.005)
+			if (this.alpha > 0.005)
 			{
 				this.increment = false;
 			}
@@ -131,6 +130,6 @@ public class Settings : MonoBehaviour
 
 	private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
 	{
-		guitextureName.pixelInset = new Rect(0f, 0f, (float)Screen.width * (textureWidth / this.buildTexPageWidth), (float)Screen.height * (textureHeight / this.buildTexPageHeight));
+		guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / this.buildTexPageWidth), Screen.height * (textureHeight / this.buildTexPageHeight));
 	}
 }

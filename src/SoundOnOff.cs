@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -46,12 +45,12 @@ public class SoundOnOff : MonoBehaviour
 		if (PlayerPrefs.GetString("Sound") != "On")
 		{
 			AudioListener.volume = 0f;
-			base.transform.guiTexture.guiTexture.texture = this.OffTexture;
+			base.transform.guiTexture.texture = this.OffTexture;
 		}
 		else
 		{
 			AudioListener.volume = 1f;
-			base.transform.guiTexture.guiTexture.texture = this.onTexture;
+			base.transform.guiTexture.texture = this.onTexture;
 		}
 	}
 
@@ -63,7 +62,7 @@ public class SoundOnOff : MonoBehaviour
 	{
 		if (PlayerPrefs.GetString("Sound") != "On")
 		{
-			base.transform.guiTexture.guiTexture.texture = this.onTexture;
+			base.transform.guiTexture.texture = this.onTexture;
 			Debug.Log("On");
 			PlayerPrefs.SetString("Sound", "On");
 			AudioListener.volume = 1f;
@@ -71,7 +70,7 @@ public class SoundOnOff : MonoBehaviour
 		else
 		{
 			AudioListener.volume = 0f;
-			base.transform.guiTexture.guiTexture.texture = this.OffTexture;
+			base.transform.guiTexture.texture = this.OffTexture;
 			PlayerPrefs.SetString("Sound", "Off");
 			Debug.Log("Off");
 		}
