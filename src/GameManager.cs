@@ -694,9 +694,9 @@ void CallThePause(){
 	/// Sizes a texture given in pixels of the 1280x800 design layout to the current screen. For
 	/// example, a 360x68 bar on a 1920x1200 screen becomes 540x102.
 	/// </summary>
-	void GuiTextureSizer (GUITexture guitextureName,  float textureWidth,  float textureHeight)
+	void GuiTextureSizer (GUITexture texture,  float textureWidth,  float textureHeight)
 	{
-	    guitextureName.pixelInset = new Rect(0,0,Screen.width * (textureWidth/buildTexPageWidth),Screen.height*(textureHeight/buildTexPageHeight));
+	    texture.pixelInset = new Rect(0,0,Screen.width * (textureWidth/buildTexPageWidth),Screen.height*(textureHeight/buildTexPageHeight));
 	}
 	
 	

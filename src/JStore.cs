@@ -15,7 +15,7 @@ public class JStore : MonoBehaviour {
 	public GUITexture btn4;
 	public GUITexture btn5;
 	public GUITexture btn6;
-	bool onTimeclick = false;
+	bool purchasePending = false;
 	bool mgamesclicked = false;
 	public GameObject storeObj;
 
@@ -33,7 +33,7 @@ public class JStore : MonoBehaviour {
 		GoogleIABManager.queryInventorySucceededEvent += queryInventorySucceededEvent;
 		GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
 
-		onTimeclick = false;
+		purchasePending = false;
 
 		var skus = new string[] {"com.daldalor.beachicecreamdelivery.noads", "com.daldalor.beachicecreamdelivery.5kcash", "com.daldalor.beachicecreamdelivery.10kcash",
 			"com.daldalor.beachicecreamdelivery.20kcash",
@@ -58,7 +58,7 @@ public class JStore : MonoBehaviour {
 
 	void purchaseSucceededEvent(GooglePurchase purchase )
 	{
-		onTimeclick = false;
+		purchasePending = false;
 		
 		if (purchase.productId == "com.daldalor.beachicecreamdelivery.noads") {
 			PlayerPrefs.SetString (gameConfigs.NoAdsDone,"true");
@@ -100,7 +100,7 @@ public class JStore : MonoBehaviour {
 	
 	void purchaseFailedEvent( string error, int err )
 	{
-		onTimeclick = false;
+		purchasePending = false;
 		
 		var skus = new string[] {"com.daldalor.beachicecreamdelivery.noads", "com.daldalor.beachicecreamdelivery.5kcash", "com.daldalor.beachicecreamdelivery.10kcash",
 			"com.daldalor.beachicecreamdelivery.20kcash",
@@ -161,64 +161,64 @@ public class JStore : MonoBehaviour {
 	{
 		if (Input.GetMouseButtonDown (0)) {
 			if(!WebViewTest.ismoreGamesShowing)
-				MovingControls (Input.mousePosition);
+				PurchaseControls (Input.mousePosition);
 		}
 	}
 
-	void MovingControls(Vector2 position)
+	void PurchaseControls(Vector2 position)
 	{
 
 		if (btn1.GetScreenRect().Contains(position)) {
-			if(!onTimeclick)
+			if(!purchasePending)
 			{
 				Debug.Log("Btn Click1");
 				GoogleIAB.purchaseProduct( "com.daldalor.beachicecreamdelivery.noads", "payload that gets stored and returned" );
-				onTimeclick = true;
+				purchasePending = true;
 			}
 		}
 
 		if (btn2.GetScreenRect().Contains(position)) {
-			if(!onTimeclick)
+			if(!purchasePending)
 			{
 				Debug.Log("Btn Click2");
 				GoogleIAB.purchaseProduct( "com.daldalor.beachicecreamdelivery.5kcash", "payload that gets stored and returned" );
-				onTimeclick = true;
+				purchasePending = true;
 			}
 		}
 
 		if (btn3.GetScreenRect().Contains(position)) {
-			if(!onTimeclick)
+			if(!purchasePending)
 			{
 				Debug.Log("Btn Click3");
 				GoogleIAB.purchaseProduct( "com.daldalor.beachicecreamdelivery.10kcash", "payload that gets stored and returned" );
-				onTimeclick = true;
+				purchasePending = true;
 			}
 		}
 
 		if (btn4.GetScreenRect().Contains(position)) {
-			if(!onTimeclick)
+			if(!purchasePending)
 			{
 				Debug.Log("Btn Click4");
 				GoogleIAB.purchaseProduct( "com.daldalor.beachicecreamdelivery.20kcash", "payload that gets stored and returned" );
-				onTimeclick = true;
+				purchasePending = true;
 			}
 		}
 
 		if (btn5.GetScreenRect().Contains(position)) {
-			if(!onTimeclick)
+			if(!purchasePending)
 			{
 				Debug.Log("Btn Click5");
 				GoogleIAB.purchaseProduct( "com.daldalor.beachicecreamdelivery.unlockallvehicles", "payload that gets stored and returned" );
-				onTimeclick = true;
+				purchasePending = true;
 			}
 		}
 
 		if (btn6.GetScreenRect().Contains(position)) {
-			if(!onTimeclick)
+			if(!purchasePending)
 			{
 				Debug.Log("Btn Click6");
 				GoogleIAB.purchaseProduct( "com.daldalor.beachicecreamdelivery.unlockalllevels", "payload that gets stored and returned" );
-				onTimeclick = true;
+				purchasePending = true;
 			}
 		}
 	}

@@ -9,7 +9,7 @@ public class LevelSelection : MonoBehaviour
 
 	private bool increment;
 
-	private float alpha;
+	private float pulseScale;
 
 	public GUITexture[] Level;
 
@@ -34,7 +34,7 @@ public class LevelSelection : MonoBehaviour
 		NativeAlertExample.levelshowtimes++;
 		if (NativeAlertExample.levelshowtimes >= 3)
 		{
-			NativeAlertExample.ShowAlert1();
+			NativeAlertExample.levelShowAlert();
 			NativeAlertExample.levelshowtimes = 0;
 		}
 	}
@@ -73,24 +73,24 @@ public class LevelSelection : MonoBehaviour
 
 	private void Update()
 	{
-		// Alpha is reused as the pulse scale; it oscillates between about 0 and 0.008 at 0.008 per
-		// second, so one swing takes about one second.
-		this.unlockalllevels.transform.localScale = new Vector3(this.alpha, this.alpha, 1f);
+		// The pulse scale oscillates between about 0 and 0.008 at 0.008 per second, so one swing
+		// takes about one second.
+		this.unlockalllevels.transform.localScale = new Vector3(this.pulseScale, this.pulseScale, 1f);
 		if (!this.increment)
 		{
-			this.alpha -= 0.008f * Time.deltaTime;
+			this.pulseScale -= 0.008f * Time.deltaTime;
 		}
 		else
 		{
-			this.alpha += 0.008f * Time.deltaTime;
+			this.pulseScale += 0.008f * Time.deltaTime;
 		}
-		// The bounds check runs after the step, so alpha can overshoot 0.008 or dip below 0 by one
-		// frame's step before reversing.
-		if (this.alpha > 0.008)
+		// The bounds check runs after the step, so the scale can overshoot 0.008 or dip below 0 by
+		// one frame's step before reversing.
+		if (this.pulseScale > 0.008)
 		{
 			this.increment = false;
 		}
-		if (this.alpha < 0f)
+		if (this.pulseScale < 0f)
 		{
 			this.increment = true;
 		}
@@ -488,8 +488,8 @@ public class LevelSelection : MonoBehaviour
 	/// 1920-wide screen becomes 114 px; width and height scale separately, so aspect ratio follows
 	/// the screen.
 	/// </summary>
-	private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
+	private void GuiTextureSizer(GUITexture texture, float textureWidth, float textureHeight)
 	{
-		guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / this.buildTexPageWidth), Screen.height * (textureHeight / this.buildTexPageHeight));
+		texture.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / this.buildTexPageWidth), Screen.height * (textureHeight / this.buildTexPageHeight));
 	}
 }

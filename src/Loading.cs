@@ -136,9 +136,9 @@ public class Loading : MonoBehaviour
 		}
 	}
 
-	private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
+	private void GuiTextureSizer(GUITexture texture, float textureWidth, float textureHeight)
 	{
-		guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / this.buildTexPageWidth), Screen.height * (textureHeight / this.buildTexPageHeight));
+		texture.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / this.buildTexPageWidth), Screen.height * (textureHeight / this.buildTexPageHeight));
 	}
 
 	/// <summary>

@@ -27,7 +27,7 @@ public class MainMenu : MonoBehaviour
 
 	private bool increment;
 
-	private float alpha;
+	private float pulseScale;
 
 	private float buildTexPageWidth = 1280f;
 
@@ -68,21 +68,21 @@ public class MainMenu : MonoBehaviour
 	{
 		// Rate and no-ads share one pulse scale that swings between about 0 and 0.008 at 0.008 per
 		// second.
-		this.Rateus.transform.localScale = new Vector3(this.alpha, this.alpha, 1f);
-		this.noads.transform.localScale = new Vector3(this.alpha, this.alpha, 1f);
+		this.Rateus.transform.localScale = new Vector3(this.pulseScale, this.pulseScale, 1f);
+		this.noads.transform.localScale = new Vector3(this.pulseScale, this.pulseScale, 1f);
 		if (!this.increment)
 		{
-			this.alpha -= 0.008f * Time.deltaTime;
+			this.pulseScale -= 0.008f * Time.deltaTime;
 		}
 		else
 		{
-			this.alpha += 0.008f * Time.deltaTime;
+			this.pulseScale += 0.008f * Time.deltaTime;
 		}
-		if (this.alpha > 0.008)
+		if (this.pulseScale > 0.008)
 		{
 			this.increment = false;
 		}
-		if (this.alpha < 0f)
+		if (this.pulseScale < 0f)
 		{
 			this.increment = true;
 		}
@@ -244,8 +244,8 @@ public class MainMenu : MonoBehaviour
 		}));
 	}
 
-	private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
+	private void GuiTextureSizer(GUITexture texture, float textureWidth, float textureHeight)
 	{
-		guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / this.buildTexPageWidth), Screen.height * (textureHeight / this.buildTexPageHeight));
+		texture.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / this.buildTexPageWidth), Screen.height * (textureHeight / this.buildTexPageHeight));
 	}
 }

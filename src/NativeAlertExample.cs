@@ -3,7 +3,7 @@ using UnityEngine;
 public class NativeAlertExample : MonoBehaviour
 {
 	private string log = string.Empty;
-	public static string test = string.Empty;
+	public static string alertOffer = string.Empty;
 	
 	void OnEnable()
 	{
@@ -21,15 +21,15 @@ public class NativeAlertExample : MonoBehaviour
 	
 	void OnAlertFinish( string clickedBtn )
 	{
-		// Only a Yes click buys. The product follows test, so the last alert shown decides it even
-		// if an earlier alert is the one answered.
-		if (clickedBtn == "Yes" && test == "noads") {
+		// Only a Yes click buys. The product follows alertOffer, so the last alert shown decides it
+		// even if an earlier alert is the one answered.
+		if (clickedBtn == "Yes" && alertOffer == "noads") {
 			GoogleIAB.purchaseProduct ("com.daldalor.beachicecreamdelivery.noads", "payload that gets stored and returned");
 		}
-		if (clickedBtn == "Yes" && test == "guns") {
+		if (clickedBtn == "Yes" && alertOffer == "guns") {
 			GoogleIAB.purchaseProduct ("com.daldalor.beachicecreamdelivery.unlockallvehicles", "payload that gets stored and returned");
 		}
-		if (clickedBtn == "Yes" && test == "level") {
+		if (clickedBtn == "Yes" && alertOffer == "level") {
 			GoogleIAB.purchaseProduct ("com.daldalor.beachicecreamdelivery.unlockalllevels", "payload that gets stored and returned");
 		}
 	}
@@ -46,18 +46,18 @@ public class NativeAlertExample : MonoBehaviour
 	
 	public static void noadsShowAlert()
 	{
-		test = "noads";
+		alertOffer = "noads";
 		NativeAlert.AndroidNativeAlert.ShowAlert("", "Do you want to remove ads?", "Yes", "No");
 	}
 	
 	public static void ShowAlert()
 	{
-		test = "guns";
+		alertOffer = "guns";
 		NativeAlert.AndroidNativeAlert.ShowAlert("", "Do you want to unlock all vehicles?", "Yes", "No");
 	}
-	public static void ShowAlert1()
+	public static void levelShowAlert()
 	{
-		test = "level";
+		alertOffer = "level";
 		NativeAlert.AndroidNativeAlert.ShowAlert("", "Do you want to unlock all levels?", "Yes", "No");
 	}
 }

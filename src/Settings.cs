@@ -19,7 +19,7 @@ public class Settings : MonoBehaviour
 
 	private bool increment;
 
-	private float alpha;
+	private float pulseScale;
 
 	private float buildTexPageWidth = 1280f;
 
@@ -37,26 +37,26 @@ public class Settings : MonoBehaviour
 
 	private void Update()
 	{
-		// The pulse only advances while the more-games button is shown, so alpha freezes when it
-		// is hidden.
+		// The pulse only advances while the more-games button is shown, so the scale freezes
+		// when it is hidden.
 		if (this.mGames.enabled && this.mGames.gameObject.activeInHierarchy)
 		{
-			this.mGames.transform.localScale = new Vector3(this.alpha, this.alpha, 1f);
+			this.mGames.transform.localScale = new Vector3(this.pulseScale, this.pulseScale, 1f);
 			if (!this.increment)
 			{
 				// Scale swings between about 0 and 0.005 at 0.005 per second, roughly one second
 				// per swing.
-				this.alpha -= 0.005f * Time.deltaTime;
+				this.pulseScale -= 0.005f * Time.deltaTime;
 			}
 			else
 			{
-				this.alpha += 0.005f * Time.deltaTime;
+				this.pulseScale += 0.005f * Time.deltaTime;
 			}
-			if (this.alpha > 0.005)
+			if (this.pulseScale > 0.005)
 			{
 				this.increment = false;
 			}
-			if (this.alpha < 0f)
+			if (this.pulseScale < 0f)
 			{
 				this.increment = true;
 			}
@@ -128,8 +128,8 @@ public class Settings : MonoBehaviour
 		}));
 	}
 
-	private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
+	private void GuiTextureSizer(GUITexture texture, float textureWidth, float textureHeight)
 	{
-		guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / this.buildTexPageWidth), Screen.height * (textureHeight / this.buildTexPageHeight));
+		texture.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / this.buildTexPageWidth), Screen.height * (textureHeight / this.buildTexPageHeight));
 	}
 }

@@ -295,7 +295,7 @@ public class Jobs : GameTest
 	{
 		NativeAlertExample.ShowAlert();
 		Host.Alert("Yes");
-		NativeAlertExample.ShowAlert1();
+		NativeAlertExample.levelShowAlert();
 		Host.Alert("Yes");
 		NativeAlertExample.noadsShowAlert();
 		Host.Alert("No");

@@ -87,7 +87,7 @@ public class Rules : GameTest
 	public void AlertBuysWhatTheLastAlertNamed()
 	{
 		NativeAlertExample.ShowAlert();
-		NativeAlertExample.ShowAlert1();
+		NativeAlertExample.levelShowAlert();
 		Host.Alert("Yes");
 		Assert.Equal(0, Logged(Product + "unlockallvehicles"));
 		Assert.Equal(1, Logged(Product + "unlockalllevels"));
