@@ -157,12 +157,12 @@ public GUITexture StartBtn;
 		GuiTextureSizer(DollerBG, 144, 76);
 		GuiTextureSizer(beach2, 186, 80);
 		
-		inGameHUD = GameObject.Find("inGame").gameObject;
+		inGameHUD = GameObject.Find("inGame");
 		
 		FreezNow =  GameObject.Find("FreezNow").guiTexture;
 		CoolingDown =  GameObject.Find("CoolingDown").guiTexture;
 	
-		PParent = GameObject.Find("PParent").gameObject;
+		PParent = GameObject.Find("PParent");
 		
 		PBG =  GameObject.Find("PBG").guiTexture;	
 		
@@ -194,7 +194,7 @@ public GUITexture StartBtn;
 		GuiTextureSizer(PMgames, 218, 84);	
 		GuiTextureSizer(PSound, 218, 84);		
 			
-		 LCParent = GameObject.Find("LCParent").gameObject;
+		 LCParent = GameObject.Find("LCParent");
 		 LCNext =  GameObject.Find("LCNext").guiTexture;	
 		 LCNext.transform.position = new Vector3(0.35f,-0.51f,-202.6f);
 
@@ -247,7 +247,7 @@ public GUITexture StartBtn;
 		GuiTextureSizer(LCTwtr, 82, 87);	
 		
 		
-		LFParent = GameObject.Find("LFParent").gameObject	;	
+		LFParent = GameObject.Find("LFParent")	;	
 		LFRetry = GameObject.Find("LFRetry").guiTexture;	
 		LFRetry.transform.position = new Vector3(0.4f,-0.4f,-205.6f);
 		
