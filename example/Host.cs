@@ -1,5 +1,5 @@
-// The host's part, which the Unity player plays for the game: it builds each scene of
-// ../shared/HOST.md in code, with the scripts of src/ attached and their inspector fields filled,
+// The host's part, which the Unity player plays for the game: it builds each scene
+// in code, with the scripts of src/ attached and their inspector fields filled,
 // runs frames of 0.1 s and feeds taps. The example and the tests drive the game through it.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// The start: loads Menu, then takes the host commands of ../shared/HOST.md from standard input,
+// The start: loads Menu, then takes the host commands that the README lists from standard input,
 // one a line, and prints the log as it goes.
 using System;
 using System.Globalization;

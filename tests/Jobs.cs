@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of ../shared/JOBS.md, driven by taps as a player drives it.
+/// One test a job of the game, driven by taps as a player drives it.
 /// </summary>
 public class Jobs : GameTest
 {

@@ -1,5 +1,5 @@
 // Stand-in for Unity 4's UnityEngine (not Unity's code): objects, components and the script
-// lifecycle, with only the members that src/ and stubs/ call, as ../shared/HOST.md lists.
+// lifecycle, with only the members that src/ and stubs/ call.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
