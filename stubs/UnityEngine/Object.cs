@@ -148,8 +148,6 @@ namespace UnityEngine
 			transform = AddComponent<Transform>();
 		}
 
-		public GameObject gameObject { get { return this; } }
-
 		/// <summary>
 		/// The object's own flag, whatever its parents are.
 		/// </summary>
